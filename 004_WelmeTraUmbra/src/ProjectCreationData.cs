@@ -1,0 +1,9 @@
+namespace WelmeTra.Umbra
+{
+    /// <summary>
+    /// Project creation data
+    /// </summary>
+    public class ProjectCreationData
+    {
+    }
+}

@@ -1,0 +1,111 @@
+namespace WelmeTra.Umbra.Plugins.Default.FileSystem
+{
+    using System;
+    using System.Linq;
+    using System.IO;
+    using WelmeTra.Umbra.Plugins.Default.Common;
+    using WelmeTra.Umbra.Plugins.Default.TextEditorView;
+    using WelmeTra.Umbra.Gui.PropertyView;
+
+    /// <summary>
+    /// Project for file systems
+    /// </summary>
+    public class FileSystemProject : CommonProject
+    {
+        /// <summary>
+        /// Passed to the top-level folders only when they are created, so changing it later does
+        /// not affect existing children.
+        /// </summary>
+        public bool ShowFileSize
+        {
+            get;
+            set;
+        }
+
+        public UmbraCore Core
+        {
+            get;
+            set;
+        }
+
+        public string RootPath
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the FileSystemProject
+        /// </summary>
+        /// <param name="core">The core</param>
+        public FileSystemProject(UmbraCore core)
+            : this(core, null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the FileSystemProject
+        /// </summary>
+        /// <param name="core">The core</param>
+        /// <param name="rootPath">The root path</param>
+        public FileSystemProject(UmbraCore core, string rootPath)
+        {
+            // Root path
+            this.Core = core;
+            this.RootPath = rootPath;
+            // With no root path the project lists the machine's logical drives instead of a
+            // folder.
+            if (string.IsNullOrEmpty(this.RootPath))
+            {
+                this.Title = "FileSystem";
+            }
+            else
+            {
+                // For a drive root such as "C:\" this yields an empty title.
+                this.Title = Path.GetFileName(this.RootPath);
+            }
+
+            // Filling logical drives or the content of the root path
+            if (string.IsNullOrEmpty(this.RootPath))
+            {
+                foreach (var drive in from x in Environment.GetLogicalDrives()
+                                      select new FolderEntity(x))
+                {
+                    this.Children.Add(drive);
+                }
+            }
+            else
+            {
+                // Reads the directory at once; a missing or unreadable path throws out of the
+                // constructor.
+                foreach (var drive in from x in Directory.GetDirectories(this.RootPath)
+                                      select new FolderEntity(x)
+                                      {
+                                          // Still false at this point, since nothing has set it
+                                          // yet during construction.
+                                          ShowFileSize = this.ShowFileSize
+                                      })
+                {
+                    this.Children.Add(drive);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the default view for an entity
+        /// </summary>
+        /// <param name="entity">The entity</param>
+        /// <returns>The factory or null, if none is not used</returns>
+        public override IViewFactory GetDefaultView(IEntity entity)
+        {
+            // Only files get a default view, the text editor; folders and other entities open
+            // without one.
+            if (entity is FileEntity)
+            {
+                return this.Core.GetInstance<TextEditorViewFactory>();
+            }
+
+            return null;
+        }
+    }
+}
