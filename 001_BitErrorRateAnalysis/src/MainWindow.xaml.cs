@@ -9,7 +9,6 @@ using WelmeTra.Bera;
 using WelmeTra.Bera.Analysis;
 using WelmeTra.Test;
 using System.Threading;
-using WelmeTra.Bera.Converter;
 using System.Diagnostics;
 using System.Windows.Threading;
 using Bit_Error_Rate_Analysis.Dialogs;

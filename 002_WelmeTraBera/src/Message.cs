@@ -1,5 +1,4 @@
 using System;
-using WelmeTra.ObjectActivation;
 using WelmeTra.Logging;
 
 namespace WelmeTra.Bera

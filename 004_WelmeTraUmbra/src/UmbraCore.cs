@@ -1,10 +1,6 @@
 using WelmeTra.Collections;
-using WelmeTra.IO;
 using WelmeTra.Logging;
 using WelmeTra.Umbra.Events;
-using WelmeTra.Umbra.Factories;
-using WelmeTra.Umbra.Folder;
-using WelmeTra.Umbra.Impl;
 using WelmeTra.Umbra.Logging;
 using WelmeTra.Umbra.Plugin;
 using System;

@@ -81,7 +81,7 @@ namespace WelmeTra.Umbra.Gui
                         case MessageBoxResult.Yes:
                             // The save runs through the user interface's generic Save action, not
                             // through the view, and the view is disposed right after it.
-                            this.ExecuteUserAction(UserActions.UserActionType.Save);
+                            this.ExecuteUserAction(UserActions.UserActionType.ViewSave);
                             break;
                         case MessageBoxResult.No:
                             break;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using WelmeTra.Umbra.Gui.UserActions;
 using WelmeTra.Umbra.Gui.ViewsForContext;
-using WelmeTra.Umbra.Security;
 using WelmeTra.Umbra.Gui.UserInterface;
 using System.Windows.Threading;
 

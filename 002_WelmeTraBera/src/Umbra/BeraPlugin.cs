@@ -1,13 +1,10 @@
 namespace WelmeTra.Bera.Umbra {
-    using WelmeTra.Cli;
     using WelmeTra.Umbra;
     using WelmeTra.Umbra.Plugin;
-    using WelmeTra.Umbra.Views.PropertyView;
     using WelmeTra.Test;
     using System;
     using System.Linq;
     using WelmeTra.Umbra.Gui.UserInterface;
-    using WelmeTra.Umbra.Gui.Prompt;
     using WelmeTra.Bera.Umbra.Entities;
     using System.Windows;
     using WelmeTra.Umbra.Plugins.Default.Common;

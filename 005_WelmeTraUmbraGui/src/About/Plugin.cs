@@ -43,7 +43,7 @@ namespace WelmeTra.Umbra.Gui.About
 
                     action.Bindings.Add(new MenuBinding("_Info"));
 
-                    ui.AddUserAction(action, UserActionLifeTime.ApplicationLifetime);
+                    ui.AddUserAction(action, UserActionLifeTime.Ever);
                 }
             };
         }

@@ -98,10 +98,10 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                             // The reference index is read again after the removal, because
                             // removing an entry that stood in front of the reference shifts it
                             // down by one. Example: mine at 1, reference at 3; after removal the
-                            // reference is at 2, so Behind inserts at 3.
+                            // reference is at 2, so AfterReference inserts at 3.
                             refpos = mainMenuEntry.Children.IndexOf(referencedMenu);
 
-                            if (item.Constraint.Position == MenuBindingConstraintPosition.Behind)
+                            if (item.Constraint.Position == MenuBindingConstraintPosition.AfterReference)
                                 refpos++;
 
                             mainMenuEntry.Children.Insert(refpos, currentMenuEntry.Parent);
@@ -129,7 +129,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                             parent.Children.Remove(currentMenuEntry);
                             refpos = parent.Children.IndexOf(referencedMenu);
 
-                            if (item.Constraint.Position == MenuBindingConstraintPosition.Behind)
+                            if (item.Constraint.Position == MenuBindingConstraintPosition.AfterReference)
                                 refpos++;
 
                             parent.Children.Insert(refpos, currentMenuEntry);
@@ -157,7 +157,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                             parent.Children.Remove(currentMenuEntry);
                             refpos = parent.Children.IndexOf(referencedMenu);
 
-                            if (item.Constraint.Position == MenuBindingConstraintPosition.Behind)
+                            if (item.Constraint.Position == MenuBindingConstraintPosition.AfterReference)
                                 refpos++;
 
                             parent.Children.Insert(refpos, currentMenuEntry);
@@ -176,17 +176,16 @@ namespace WelmeTra.Umbra.Gui.UserInterface
         }
 
         /// <summary>
-        /// Ignore and unknown positions always count as satisfied, so they never trigger a move.
+        /// Unknown positions always count as satisfied, so they never trigger a move.
         /// </summary>
         private static bool IsPositionOk(int myPosition, int referencePosition, MenuBindingConstraintPosition menuBindingConstraintPosition)
         {
             switch (menuBindingConstraintPosition)
             {
-                case MenuBindingConstraintPosition.Infront:
+                case MenuBindingConstraintPosition.BeforeReference:
                     return myPosition < referencePosition;
-                case MenuBindingConstraintPosition.Behind:
+                case MenuBindingConstraintPosition.AfterReference:
                     return myPosition > referencePosition;
-                case MenuBindingConstraintPosition.Ignore:
                 default:
                     return true;
             }

@@ -58,7 +58,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                 closeAction.Bindings.Add(new MenuBinding("_Datei"));
 
                 // The close action is registered as permanent under the file menu group.
-                userInterface.AddUserAction(closeAction, UserActionLifeTime.Permament);
+                userInterface.AddUserAction(closeAction, UserActionLifeTime.Ever);
             };
         }
     }

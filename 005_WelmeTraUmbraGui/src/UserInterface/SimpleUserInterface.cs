@@ -55,21 +55,21 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                 {
                     // Each selection change first drops the previous project's actions so that
                     // actions of different projects never pile up in the storage.
-                    this.RemoveAllUserActions(UserActionLifeTime.Project);
-                    var collection = this.OnRequestProjectUserActions(UserActionLocation.ToolsIcon, b.Project);
+                    this.RemoveAllUserActions(UserActionLifeTime.ProjectSelection);
+                    var collection = this.OnRequestProjectUserActions(UserActionLocation.Application, b.Project);
 
                     // A null collection from the request adds nothing, because AddUserActions
                     // returns an empty list for null.
-                    this.AddUserActions(collection, UserActionLifeTime.Project);
+                    this.AddUserActions(collection, UserActionLifeTime.ProjectSelection);
                     this.RefreshApplicationMenu();
                 };
 
                 events.EntitySelected += (a, b) =>
                 {
-                    this.RemoveAllUserActions(UserActionLifeTime.SelectedEntity);
-                    var collection = this.OnRequestEntityUserActions(UserActionLocation.ToolsIcon, b.Project, b.Entity);
+                    this.RemoveAllUserActions(UserActionLifeTime.EntitySelection);
+                    var collection = this.OnRequestEntityUserActions(UserActionLocation.Application, b.Project, b.Entity);
 
-                    this.AddUserActions(collection, UserActionLifeTime.SelectedEntity);
+                    this.AddUserActions(collection, UserActionLifeTime.EntitySelection);
                     this.RefreshApplicationMenu();
                 };
 
@@ -79,14 +79,14 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                     // assigns; with the core-only constructor and a GUI it would be null here.
                     this.workPlace.ViewContainerFocusChanged += (a, b) =>
                     {
-                        this.RemoveAllUserActions(UserActionLifeTime.ActiveView);
+                        this.RemoveAllUserActions(UserActionLifeTime.ViewSelection);
                         UserActionCollection collection = new UserActionCollection();
 
                         // View actions are collected directly from the focused view rather than
                         // through an event, so only the current view contributes.
                         b.ViewContainer.CurrentView.GetViewUserActions(collection);
 
-                        this.AddUserActions(collection, UserActionLifeTime.ActiveView);
+                        this.AddUserActions(collection, UserActionLifeTime.ViewSelection);
                         this.RefreshApplicationMenu();
                     };
                 }
@@ -328,7 +328,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
         /// <returns></returns>
         public UserActions.UserActionCollection GetContextMenu(IProject project, IEntity entity)
         {
-            return this.OnRequestEntityUserActions(UserActionLocation.ContextMenu, project, entity);
+            return this.OnRequestEntityUserActions(UserActionLocation.EntityContext, project, entity);
         }
 
         /// <summary>
@@ -417,7 +417,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
             foreach (var openedProject in this.Core.OpenedProjects.OfType<OpenedProject>().ToList())
             {
                 // Selecting the project first swaps in its project user actions, so the
-                // SaveProject action executed below belongs to this project.
+                // ProjectSave action executed below belongs to this project.
                 events.OnProjectSelectionChanged(openedProject.Project, (IEntity)openedProject.Project);
 
                 if (openedProject.IsDirty)
@@ -434,7 +434,7 @@ namespace WelmeTra.Umbra.Gui.UserInterface
                     switch (result)
                     {
                         case MessageBoxResult.Yes:
-                            this.ExecuteUserAction(UserActionType.SaveProject);
+                            this.ExecuteUserAction(UserActionType.ProjectSave);
                             break;
                         case MessageBoxResult.No:
                             break;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using WelmeTra.Umbra.Evaluation;
-using WelmeTra.Umbra.Expressions;
 using WelmeTra.Umbra.Gui.UserActions;
 using WelmeTra.Umbra.Plugin;
 using System.Linq;
@@ -35,9 +33,9 @@ namespace WelmeTra.Umbra.Gui.ViewsForContext
 
                 userInterface.RequestEntityUserActions += (a, b) =>
                 {
-                    // Only the title lists get view actions; other locations get none from this
+                    // Only the entity context gets view actions; other locations get none from this
                     // plugin.
-                    if (b.Location == UserActionLocation.TitleLists)
+                    if (b.Location == UserActionLocation.EntityContext)
                     {
                         // Add view actions
                         var views = core.GetInstances<IViewFactory>();

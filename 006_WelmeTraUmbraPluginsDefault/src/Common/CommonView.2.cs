@@ -1,5 +1,4 @@
 using WelmeTra.Umbra.Common;
-using WelmeTra.Umbra.Gui.Controls;
 
 namespace WelmeTra.Umbra.Plugins.Default.Common
 {

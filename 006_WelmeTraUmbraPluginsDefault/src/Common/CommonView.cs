@@ -101,9 +101,9 @@ namespace WelmeTra.Umbra.Plugins.Default.Common
                     {
                         Title = "_Speichern",
                         Action = () => this.SaveChanges(),
-                        ActionType = UserActionType.AfterSelection
+                        ActionType = UserActionType.ViewSave
                     }.Add(new MenuBinding("_Datei")
-                        .Add(new MenuBindingConstraint() {Position = MenuBindingConstraintPosition.Left , ReferenceTitle = "Umbra _Schließen"}))
+                        .Add(new MenuBindingConstraint() {Position = MenuBindingConstraintPosition.BeforeReference , ReferenceTitle = "Umbra _Schließen"}))
                     .Add(new ShortCutBinding() { Key = Key.S, Modifier = ModifierKeys.Control }));
             }
         }

@@ -3,9 +3,7 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
     using System;
     using WelmeTra.Umbra.Plugins.Default.ProjectView;
     using WelmeTra.Umbra.Common;
-    using WelmeTra.Umbra.Gui.PropertyView;
     using System.IO;
-    using WelmeTra.Umbra.Gui.Fields;
     using System.Windows.Media.Imaging;
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
     using System.IO;
     using WelmeTra.Umbra.Plugins.Default.Common;
     using WelmeTra.Umbra.Plugins.Default.TextEditorView;
-    using WelmeTra.Umbra.Gui.PropertyView;
 
     /// <summary>
     /// Project for file systems

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Controls;
 using WelmeTra.Umbra.Plugins.Default.Common;
 using WelmeTra.Umbra.Gui.UserActions;
@@ -13,19 +14,28 @@ namespace WelmeTra.Umbra.Plugins.Default.LogView
     /// </summary>
     public class LogView : CommonView
     {
-        LogViewControl logViewControl;
-
         /// <summary>
-        /// Fills a panel
+        /// Fills panel and refreshes it whenever a log entry is added
         /// </summary>
         public override void FillPanel()
         {
-            this.logViewControl = new LogViewControl();
-            // The core must be set before the control loads, because loading reads the log storage
-            // from it.
-            this.logViewControl.UmbraCore = this.Core;
+            // A new control is created on every call, and each call adds another EntryAdded
+            // handler that is never removed.
+            LogViewControl control = new LogViewControl();
+            control.UmbraCore = this.Core;
+            this.Panel.Content = control;
 
-            this.Panel.Content = this.logViewControl;
+            ILogStorage logStorage = this.Core.GetInstance<ILogStorage>();
+            logStorage.EntryAdded += (x, y) =>
+                {
+                    // EntryAdded may be raised on a thread other than the UI thread. Invoke moves
+                    // the refresh onto the control's dispatcher and blocks the logging thread
+                    // until the refresh is done.
+                    control.Dispatcher.Invoke(new Action(() =>
+                        {
+                            control.RefreshContent();
+                        }));
+                };
         }
     }
 }

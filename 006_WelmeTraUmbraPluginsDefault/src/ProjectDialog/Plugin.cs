@@ -49,7 +49,7 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     new MenuBinding("_Datei").Add(
                     new MenuBindingConstraint()
                     {
-                        Position = MenuBindingConstraintPosition.Left,
+                        Position = MenuBindingConstraintPosition.BeforeReference,
                         ReferenceIdentifier = "Application_Close"
                     }));
                 userInterface.AddUserAction(createProject);
@@ -71,12 +71,12 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     new MenuBinding("_Datei").Add(
                     new MenuBindingConstraint()
                     {
-                        Position = MenuBindingConstraintPosition.Right,
+                        Position = MenuBindingConstraintPosition.AfterReference,
                         ReferenceIdentifier = "Application_NewProject"
                     }).Add(
                     new MenuBindingConstraint()
                     {
-                        Position = MenuBindingConstraintPosition.Left,
+                        Position = MenuBindingConstraintPosition.BeforeReference,
                         ReferenceIdentifier = "Application_Close"
                     }));
                 userInterface.AddUserAction(openProject);
@@ -98,7 +98,7 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     new MenuBinding("_Datei").Add(
                     new MenuBindingConstraint()
                     {
-                        Position = MenuBindingConstraintPosition.Left,
+                        Position = MenuBindingConstraintPosition.BeforeReference,
                         ReferenceIdentifier = "Application_OpenFolderProject"
                     }));
                 userInterface.AddUserAction(openProject2);

@@ -29,6 +29,7 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
         public void CreateProject()
         {
             var dialog = new ProjectSelectionDialog();
+            dialog.SelectionMode = ProjectSelectionMode.Create;
             dialog.Core = this.Core;
             dialog.Owner = this.Core.ApplicationWindow;
 

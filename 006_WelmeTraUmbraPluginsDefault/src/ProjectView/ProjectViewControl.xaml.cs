@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using WelmeTra.Umbra.Common;
-using WelmeTra.Umbra.Gui.Controls;
 
 namespace WelmeTra.Umbra.Plugins.Default.ProjectView
 {

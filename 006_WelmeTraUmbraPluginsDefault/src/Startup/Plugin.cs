@@ -29,8 +29,8 @@ namespace WelmeTra.Umbra.Plugins.Default.Startup
                     ProjectViewFactory projectFactory = core.GetInstance<ProjectViewFactory>();
 
                     IUserInterface ui = core.GetInstance<IUserInterface>();
-                    ui.Show(UIPosition.Bottom, logFactory, null, null);
-                    ui.Show(UIPosition.LeftTop, projectFactory, null, null);
+                    ui.Show(UIPosition.BottomPanel, logFactory, null, null);
+                    ui.Show(UIPosition.LeftPanel, projectFactory, null, null);
                 }
                 catch (Exception error)
                 {

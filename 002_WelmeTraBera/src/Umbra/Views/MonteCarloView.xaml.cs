@@ -63,8 +63,8 @@ namespace WelmeTra.Bera.Umbra.Views
             // View, which is assigned after construction.
             this.DataContext = this.Entity;
 
-            // The combo box shows names only, so the selected value reaching the entity is a name
-            // string, not a BurstCorruptionType instance.
+            // The combo box shows names only; the converter of its binding turns the selected name
+            // back into the BurstCorruptionType of the entity's configuration.
             this.txtBurstType.ItemsSource = BurstCorruptionType.Types.Select(x => x.Name);
         }
 

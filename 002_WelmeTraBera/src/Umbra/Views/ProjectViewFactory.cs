@@ -1,4 +1,3 @@
-using WelmeTra.ObjectActivation;
 using WelmeTra.Umbra;
 using WelmeTra.Umbra.Gui;
 using WelmeTra.Umbra.Plugins.Default;
