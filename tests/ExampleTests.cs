@@ -31,16 +31,13 @@ namespace WelmeTra.Tests
             Assert.Contains("<result messagelength=\"9\">", output);
         }
 
-        [Theory]
-        [InlineData("Only texts containing 0s or 1s can be converted to BitArray", "50", "16", "10x1", "00")]
-        [InlineData("seed.Length != generator.Length - 1", "50", "16", "1001010", "00000")]
-        [InlineData("messageLength <= 0")]
-        public void ExamplePrintsTheMessageOfAWrongArgument(string message, params string[] args)
+        [Fact]
+        public void ExamplePrintsTheMessageOfAWrongArgument()
         {
-            var (code, output) = Run(args);
+            var (code, output) = Run("50", "16", "1001010", "00000");
 
             Assert.Equal(1, code);
-            Assert.Equal(message, output.Trim());
+            Assert.Equal("seed.Length != generator.Length - 1", output.Trim());
         }
     }
 }

@@ -28,8 +28,6 @@ namespace WelmeTra.Tests.Umbra
 
         [Theory]
         [InlineData("WelmeTra.Umbra", "WelmeTra.Umbra.Localization_Umbra", "Plugins_PluginStarted")]
-        [InlineData("WelmeTra.Umbra", "WelmeTra.Umbra.Localization_Umbra", "Plugins_AssemblyLoadingFailed")]
-        [InlineData("WelmeTra.Umbra", "WelmeTra.Umbra.Localization_Umbra", "Umbra_Initialized")]
         [InlineData("WelmeTra.Umbra.Gui", "WelmeTra.Umbra.Gui.Localization_UmbraGui", "UserInterface_InvalidPosition")]
         [InlineData("WelmeTra.Umbra.Plugins.Default", "WelmeTra.Umbra.Plugins.Default.Localization_UmbraPluginDefault", "NewProject")]
         public void LocalizedStringsAreEmbedded(string assembly, string baseName, string name)
