@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -79,8 +80,8 @@ namespace WelmeTra.Umbra.Gui
                     switch (System.Windows.MessageBox.Show("Sollen die Änderungen gespeichert werden?", "Änderungen speichern?", System.Windows.MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes))
                     {
                         case MessageBoxResult.Yes:
-                            // The save runs through the user interface's generic Save action, not
-                            // through the view, and the view is disposed right after it.
+                            // The save runs through the closing view's own Save action, and the
+                            // view is disposed right after it.
                             this.ExecuteUserAction(UserActions.UserActionType.ViewSave);
                             break;
                         case MessageBoxResult.No:
@@ -112,11 +113,14 @@ namespace WelmeTra.Umbra.Gui
         /// <param name="userActionType">The type of the useraction</param>
         private void ExecuteUserAction(UserActions.UserActionType userActionType)
         {
-            // Requires Core to have been set; the Core setter on WorkPlace does that for each
-            // container.
-            var userInterface = this.Core.GetInstance<SimpleUserInterface>();
+            var collection = new UserActions.UserActionCollection();
+            this.currentView.GetViewUserActions(collection);
 
-            userInterface.ExecuteUserAction(userActionType);
+            var userAction = collection.FirstOrDefault(x => x.ActionType == userActionType);
+            if (userAction != null)
+            {
+                userAction.Action();
+            }
         }
 
         /// <summary>
