@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using WelmeTra.Umbra.Gui.UserInterface;
 
 namespace WelmeTra.Umbra.Gui
 {
