@@ -72,9 +72,8 @@ namespace Bit_Error_Rate_Analysis
 				this.txtValidMessageCountPercentage.Text = (Math.Round((100.0 * result.Valid) / (double)result.MessageCount, 2).ToString("f2")) + "%";
 
 				watch.Stop();
-				// Math.Round already yields a string here, so the f2 format is not applied to it
-				// and trailing zeros may be dropped.
-				this.txtDuration.Text = string.Format("{0:f2} seconds", Math.Round(watch.Elapsed.TotalSeconds, 2).ToString());
+				// The rounded duration is always shown with two decimals, e.g. 1.50 seconds.
+				this.txtDuration.Text = string.Format("{0:f2} seconds", Math.Round(watch.Elapsed.TotalSeconds, 2));
 			}
 			catch (Exception exc)
 			{
@@ -146,53 +145,62 @@ namespace Bit_Error_Rate_Analysis
 		/// </summary>
 		private void btnStartMessageLength_Click(object sender, RoutedEventArgs e)
 		{
-			var start = Convert.ToInt32(this.txtMessageLengthStart.Text);
-			var end = Convert.ToInt32(this.txtMessageLengthEnd.Text);
-			var configuration = this.GetAnalysisConfiguration();
-
-			// Erstelle die Analyse
-			var analysis = new OfMessageLength((x) => configuration.CreateMessageSourceForGenerator(x));
-			var messageCount = Convert.ToInt32(this.txtEntryMessageCount.Text);
-			var watch = new Stopwatch();
-			watch.Start();
-			ThreadPool.QueueUserWorkItem((z) =>
+			// A field that can't be read, such as a non-numeric length, shows its message instead
+			// of ending the program.
+			try
 			{
-				DateTime lastTime = DateTime.MinValue;
-				try
-				{
-					// With start 10 and end 12, count starts at 3; it is only decremented, never
-					// reset.
-					int count = end - start + 1;
-					analysis.RoundFinished += (x, y) =>
-						{
-							count--;
-							// The button label is refreshed at most about every 0.3 seconds to
-							// avoid flooding the Dispatcher; lastTime starts at MinValue so the
-							// first round always updates.
-							if ((DateTime.Now - lastTime).TotalSeconds > 0.3)
-							{
-								lastTime = DateTime.Now;
-								this.Dispatcher.Invoke(new ThreadStart(() => this.btnStartMessageLength.Content = count + " left"));
-							}
-						};
-					// Math.Max keeps the range count from going negative when end is below start,
-					// giving an empty sweep.
-					var result = analysis.Execute(messageCount, Enumerable.Range(start, Math.Max(0, end - start + 1)));
+				var start = Convert.ToInt32(this.txtMessageLengthStart.Text);
+				var end = Convert.ToInt32(this.txtMessageLengthEnd.Text);
+				var configuration = this.GetAnalysisConfiguration();
 
-					this.Dispatcher.Invoke(new ThreadStart(() =>
-					{
-						watch.Stop();
-						this.btnStartMessageLength.Content = watch.Elapsed.ToString();
-						(new OfMessageResultDialog() { AnalysisResult = result }).ShowDialog();
-					}));
-				}
-				catch (Exception exc)
+				// Erstelle die Analyse
+				var analysis = new OfMessageLength((x) => configuration.CreateMessageSourceForGenerator(x));
+				var messageCount = Convert.ToInt32(this.txtEntryMessageCount.Text);
+				var watch = new Stopwatch();
+				watch.Start();
+				ThreadPool.QueueUserWorkItem((z) =>
 				{
-					// Only the message is shown here, unlike the Monte Carlo handler, which shows
-					// the full exception.
-					this.Dispatcher.Invoke(new ThreadStart(() => MessageBox.Show(exc.Message)));
-				}
-			});
+					DateTime lastTime = DateTime.MinValue;
+					try
+					{
+						// With start 10 and end 12, count starts at 3; it is only decremented, never
+						// reset.
+						int count = end - start + 1;
+						analysis.RoundFinished += (x, y) =>
+							{
+								count--;
+								// The button label is refreshed at most about every 0.3 seconds to
+								// avoid flooding the Dispatcher; lastTime starts at MinValue so the
+								// first round always updates.
+								if ((DateTime.Now - lastTime).TotalSeconds > 0.3)
+								{
+									lastTime = DateTime.Now;
+									this.Dispatcher.Invoke(new ThreadStart(() => this.btnStartMessageLength.Content = count + " left"));
+								}
+							};
+						// Math.Max keeps the range count from going negative when end is below start,
+						// giving an empty sweep.
+						var result = analysis.Execute(messageCount, Enumerable.Range(start, Math.Max(0, end - start + 1)));
+
+						this.Dispatcher.Invoke(new ThreadStart(() =>
+						{
+							watch.Stop();
+							this.btnStartMessageLength.Content = watch.Elapsed.ToString();
+							(new OfMessageResultDialog() { AnalysisResult = result }).ShowDialog();
+						}));
+					}
+					catch (Exception exc)
+					{
+						// Only the message is shown here, unlike the Monte Carlo handler, which shows
+						// the full exception.
+						this.Dispatcher.Invoke(new ThreadStart(() => MessageBox.Show(exc.Message)));
+					}
+				});
+			}
+			catch (Exception exc)
+			{
+				MessageBox.Show(exc.Message);
+			}
 		}
 	}
 }
