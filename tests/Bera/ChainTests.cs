@@ -5,6 +5,7 @@ using WelmeTra.Bera;
 using WelmeTra.Bera.Corruption;
 using WelmeTra.Bera.Generator;
 using WelmeTra.Bera.Helper;
+using WelmeTra.Bera.Redundancy;
 using Xunit;
 
 namespace WelmeTra.Tests.Bera
@@ -45,6 +46,17 @@ namespace WelmeTra.Tests.Bera
         {
             var error = Assert.Throws<InvalidOperationException>(() => new CRC(Polynomial, new bool[5]));
             Assert.Equal("seed.Length != generator.Length - 1", error.Message);
+        }
+
+        [Fact]
+        public void NumericPolynomialAndSeedMakeAWorkingChain()
+        {
+            // 74 is 1001010, so the seed 0 is widened to the six bits that the CRC needs.
+            IMessageSource chain = new AddCRC(new RandomGenerator(5, 16), 74, 0);
+            chain = new RemoveCRC(new CheckCRC(chain, 74, 0), 74, 0);
+
+            Assert.All(chain, x => Assert.False(x.IsInvalid || x.IsCorrupt));
+            Assert.Throws<InvalidOperationException>(() => new AddCRC(new RandomGenerator(5, 16), 5, 8));
         }
 
         public static IEnumerable<object[]> Corruptions()

@@ -15,6 +15,7 @@ namespace WelmeTra.Tests.Bera
             Assert.Equal("null", ((bool[])null).ConvertToString());
             Assert.Equal("110", BoolArrayHelper.ConvertFromInt64(6).ConvertToString());
             Assert.Equal("0", BoolArrayHelper.ConvertFromInt64(0).ConvertToString());
+            Assert.Equal(new string('1', 63), BoolArrayHelper.ConvertFromInt64(long.MaxValue).ConvertToString());
             Assert.Equal("01", BoolArrayHelper.ConvertFromString("1011").Mid(1, 2).ConvertToString());
             Assert.Equal("10011", BoolArrayHelper.Combine(BoolArrayHelper.ConvertFromString("10"), BoolArrayHelper.ConvertFromString("011")).ConvertToString());
         }

@@ -66,8 +66,9 @@ namespace WelmeTra.Bera.Generator
         /// <returns></returns>
         public Message GetNext()
         {
-            // Checks if message is available
-            if (this.HasMessage())
+            // Takes the next message number first, so concurrent callers never get more than
+            // messageCount messages (THREAD-SAFE!!!)
+            if (Interlocked.Increment(ref this.messagesRetrieved) <= this.messageCount)
             {
                 // Creates message
                 var messageLength = this.messageLength;
@@ -81,9 +82,6 @@ namespace WelmeTra.Bera.Generator
                 // A separate copy is kept so later in-place changes to Content do not reach
                 // OriginalContent.
                 message.OriginalContent = (bool[])messageContent.Clone();
-
-                // Increments counter (THREAD-SAFE!!!)
-                Interlocked.Increment(ref this.messagesRetrieved);
 
                 // Return message
                 return message;

@@ -60,8 +60,8 @@ namespace WelmeTra.Bera.Helper
             Int64 test = 1;
 
             // Counts the bits up to the highest set one; example: 5 gives test 1,2,4,8 and
-            // bitCount 3.
-            while (value >= test)
+            // bitCount 3. The cap of 63 stops test from overflowing past long.MaxValue.
+            while (value >= test && bitCount < 63)
             {
                 test *= 2;
                 bitCount++;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using WelmeTra.Bera.Helper;
@@ -33,10 +34,10 @@ namespace WelmeTra.Bera.Redundancy
         /// </summary>
         public AddCRC(IMessageSource source, long polynom, long seed)
         {
-            // Converts both numbers to bit arrays before building the CRC, so the CRC width
-            // follows the bit length of the values rather than a fixed register size.
+            // The CRC width follows the bit length of the polynomial; the seed is widened with
+            // leading zeros to one bit fewer, so a seed of 0 fits any polynomial.
             var polarray = BoolArrayHelper.ConvertFromInt64(polynom);
-            var seedarray = BoolArrayHelper.ConvertFromInt64(seed);
+            var seedarray = BoolArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(polarray.Length - 1, '0'));
             var p = new CRC(polarray, seedarray);
             this.Crc = p;
             this.Source = source;

@@ -32,9 +32,9 @@ namespace WelmeTra.Bera.Redundancy
             // The polynomial's bit count follows from its highest set bit, so leading zeros cannot
             // be expressed here; use the string or array overload for those.
             var polynomArray = BoolArrayHelper.ConvertFromInt64(polynom);
-            // The seed is converted the same way, so a seed of 0 becomes a single false bit
-            // regardless of polynomial width.
-            var seedArray = BoolArrayHelper.ConvertFromInt64(seed);
+            // The seed is widened with leading zeros to one bit fewer than the polynomial, as in
+            // AddCRC.
+            var seedArray = BoolArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(polynomArray.Length - 1, '0'));
             var crc = new CRC(polynomArray, seedArray);
 
             this.Crc = crc;

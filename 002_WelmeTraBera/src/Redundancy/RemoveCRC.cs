@@ -34,12 +34,14 @@ namespace WelmeTra.Bera.Redundancy
         /// </summary>
         public RemoveCRC(IMessageSource source, long polynom, long seed)
         {
-            // Only the seed width matters here; the polynomial is not used for removal.
+            // Only the seed width matters here; the polynomial gives the width that the seed is
+            // widened to with leading zeros, as in AddCRC.
             this.Source = source;
 
-            var seedarray = BitArrayHelper.ConvertFromInt64(seed);
+            var width = BitArrayHelper.ConvertFromInt64(polynom).Length - 1;
+            var seedarray = BitArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(width, '0'));
 
-            // The CRC length equals the bit length of the seed, so this must match the width
+            // The CRC length equals the bit length of the widened seed, so this matches the width
             // AddCRC appended.
             this.CrcLength = seedarray.Length;
         }

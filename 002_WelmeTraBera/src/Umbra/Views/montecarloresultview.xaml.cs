@@ -132,7 +132,7 @@ namespace WelmeTra.Bera.Umbra.Views {
                     this.txtInvalidatedPercentage.Text = (Math.Round(100d * finishedResult.DetectedCorruption / finishedResult.MessageCount, 2)).ToString("f2") + "%";
                     this.txtFalsePositivePercentage.Text = (Math.Round(100d * finishedResult.FalseCorruption / finishedResult.MessageCount, 2)).ToString("f2") + "%";
                     this.txtValidMessageCountPercentage.Text = (Math.Round(100d * finishedResult.Valid / finishedResult.MessageCount, 2)).ToString("f2") + "%";
-                    this.txtDuration.Text = String.Format("{0:f2} seconds", Math.Round(result.Duration.TotalSeconds, 2).ToString()); 
+                    this.txtDuration.Text = String.Format("{0:f2} seconds", Math.Round(result.Duration.TotalSeconds, 2)); 
                     break;
             }       
         }
