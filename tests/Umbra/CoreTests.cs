@@ -38,7 +38,7 @@ namespace WelmeTra.Tests.Umbra
         }
 
         [Fact]
-        public void OpenProjectOfAFolderListsItsSubfoldersUntilUnloaded()
+        public void OpenProjectOfAFolderListsItsFoldersAndFilesUntilUnloaded()
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             Directory.CreateDirectory(Path.Combine(folder, "a"));
@@ -47,7 +47,7 @@ namespace WelmeTra.Tests.Umbra
             {
                 var opened = this.core.OpenProject(new FileSystemProjectFactory(this.core), folder);
                 var project = Assert.IsType<FileSystemProject>(opened.Project);
-                Assert.Equal(new[] { "a" }, project.Children.Select(x => x.Title));
+                Assert.Equal(new[] { "a", "b.txt" }, project.Children.Select(x => x.Title));
                 Assert.Same(project.Children, opened.Children);
 
                 opened.IsDirty = true;

@@ -12,8 +12,8 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
     public class FileSystemProject : CommonProject
     {
         /// <summary>
-        /// Passed to the top-level folders only when they are created, so changing it later does
-        /// not affect existing children.
+        /// Passed to the top-level folders and files only when they are created, so changing it
+        /// later does not affect existing children.
         /// </summary>
         public bool ShowFileSize
         {
@@ -60,8 +60,12 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
             }
             else
             {
-                // For a drive root such as "C:\" this yields an empty title.
+                // A drive root such as "C:\" has no file name, so the full path becomes the title.
                 this.Title = Path.GetFileName(this.RootPath);
+                if (string.IsNullOrEmpty(this.Title))
+                {
+                    this.Title = this.RootPath;
+                }
             }
 
             // Filling logical drives or the content of the root path
@@ -86,6 +90,16 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
                                       })
                 {
                     this.Children.Add(drive);
+                }
+
+                // .. and the files of the root path
+                foreach (var file in from x in Directory.GetFiles(this.RootPath)
+                                     select new FileEntity(x)
+                                     {
+                                         ShowFileSize = this.ShowFileSize
+                                     })
+                {
+                    this.Children.Add(file);
                 }
             }
         }

@@ -15,18 +15,24 @@ namespace WelmeTra.Umbra.Plugins.Default.LogView
     public class LogView : CommonView
     {
         /// <summary>
+        /// The handler that refreshes the control, removed again in Dispose
+        /// </summary>
+        private EventHandler entryAdded;
+
+        /// <summary>
         /// Fills panel and refreshes it whenever a log entry is added
         /// </summary>
         public override void FillPanel()
         {
-            // A new control is created on every call, and each call adds another EntryAdded
-            // handler that is never removed.
+            // A new control is created on every call; its EntryAdded handler replaces the one of
+            // an earlier call and is removed in Dispose.
             LogViewControl control = new LogViewControl();
             control.UmbraCore = this.Core;
             this.Panel.Content = control;
 
             ILogStorage logStorage = this.Core.GetInstance<ILogStorage>();
-            logStorage.EntryAdded += (x, y) =>
+            logStorage.EntryAdded -= this.entryAdded;
+            this.entryAdded = (x, y) =>
                 {
                     // EntryAdded may be raised on a thread other than the UI thread. Invoke moves
                     // the refresh onto the control's dispatcher and blocks the logging thread
@@ -36,6 +42,16 @@ namespace WelmeTra.Umbra.Plugins.Default.LogView
                             control.RefreshContent();
                         }));
                 };
+            logStorage.EntryAdded += this.entryAdded;
+        }
+
+        /// <summary>
+        /// Disposes the view
+        /// </summary>
+        public override void Dispose()
+        {
+            this.Core.GetInstance<ILogStorage>().EntryAdded -= this.entryAdded;
+            base.Dispose();
         }
     }
 }

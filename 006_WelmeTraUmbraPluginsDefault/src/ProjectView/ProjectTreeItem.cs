@@ -55,8 +55,8 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectView
 		public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Built lazily on first access of Children; stays null until then, so handlers that index
-        /// into it rely on Children having been read.
+        /// Built lazily on first access of Children; stays null until then, and the change handler
+        /// leaves it so, since the first access reads the entity's children as they are then.
         /// </summary>
         private ObservableCollection<ProjectTreeItem> cachedChildren;
 
@@ -255,6 +255,13 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectView
 		/// <param name="e">The event args</param>
 		private void OnEntityChildrenCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
+			// Before Children is first read there is nothing to keep in sync; the first read
+			// builds the items from the entity, which already holds this change.
+			if (this.cachedChildren == null)
+			{
+				return;
+			}
+
 			switch (e.Action)
 			{
 				case NotifyCollectionChangedAction.Add:

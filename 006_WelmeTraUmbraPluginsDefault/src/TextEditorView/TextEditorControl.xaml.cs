@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
@@ -70,10 +71,24 @@ namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
             }
 
             // The content is read on a pool thread so the UI stays responsive. The text box is
-            // filled back on the dispatcher.
+            // filled back on the dispatcher; a file that can't be read shows its error instead.
             ThreadPool.QueueUserWorkItem((x) =>
                 {
-                    string content = textContentEntity.GetContent();
+                    string content;
+                    try
+                    {
+                        content = textContentEntity.GetContent();
+                    }
+                    catch (Exception error)
+                    {
+                        this.Dispatcher.Invoke(new ThreadStart(() =>
+                            {
+                                this.ShowFileInfo();
+                                this.FileSizeInfoText.Text = error.Message;
+                            }));
+                        return;
+                    }
+
                     this.Dispatcher.Invoke(new ThreadStart(() =>
                         {
                             ShowFileContent();
