@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using WelmeTra.Logging;
 using WelmeTra.Umbra;
 using WelmeTra.Umbra.Logging;
@@ -37,6 +38,25 @@ namespace WelmeTra.Tests.Umbra
             Assert.Equal(91, storage.Entries.Count);
             Assert.Equal("10", storage.Entries.First().Message);
             Assert.Equal("100", storage.Entries.Last().Message);
+        }
+
+        [Fact]
+        public async Task EntriesFromSeveralThreadsAreAllAddedWhileTrimming()
+        {
+            var storage = new LogStorage();
+            var added = 0;
+            storage.EntryAdded += (x, y) => added++;
+
+            await Task.WhenAll(Enumerable.Range(0, 4).Select(x => Task.Factory.StartNew(() =>
+            {
+                for (int i = 0; i < 100000; i++)
+                {
+                    storage.Add(new LogEntry(i.ToString(), LogLevel.Info));
+                }
+            }, TaskCreationOptions.LongRunning)));
+
+            Assert.Equal(400000, added);
+            Assert.Equal(100, storage.Entries.Count);
         }
     }
 }

@@ -54,8 +54,9 @@ namespace WelmeTra.Umbra.Logging
                 if (this.entries.Count > MaximumEntries)
                 {
                     // Once the list passes 100 entries, the oldest 10 are dropped. For example,
-                    // adding the 101st entry leaves 91. A new list replaces the old one.
-                    this.entries = this.entries.Skip(TrimEntries).ToList();
+                    // adding the 101st entry leaves 91. They are dropped in place, so every
+                    // thread locks the same list.
+                    this.entries.RemoveRange(0, TrimEntries);
                 }
 
                 // EntryAdded is raised while the lock is held, so handlers run under it and delay
