@@ -12,37 +12,37 @@ namespace WelmeTra.Ping
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("Software");
-                if (key == null)
+                RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey("Software");
+                if (softwareKey == null)
                 {
                     return false;
                 }
-                RegistryKey key2 = key.OpenSubKey("Solvonix.Net");
-                if (key2 == null)
+                RegistryKey companyKey = softwareKey.OpenSubKey("Solvonix.Net");
+                if (companyKey == null)
                 {
-                    key.Close();
+                    softwareKey.Close();
                     return false;
                 }
-                RegistryKey key3 = key2.OpenSubKey("Ping");
-                if (key3 == null)
+                RegistryKey pingKey = companyKey.OpenSubKey("Ping");
+                if (pingKey == null)
                 {
-                    key2.Close();
-                    key.Close();
+                    companyKey.Close();
+                    softwareKey.Close();
                     return false;
                 }
-                object val = key3.GetValue("Inactive");
-                key3.Close();
-                key2.Close();
-                key.Close();
+                object value = pingKey.GetValue("Inactive");
+                pingKey.Close();
+                companyKey.Close();
+                softwareKey.Close();
                 // Only DWORD or QWORD values count, so a string "1" leaves reporting on; a missing
                 // key or value also leaves it on.
-                if ((val == null) || ((val.GetType() != typeof(int)) && (val.GetType() != typeof(long))))
+                if ((value == null) || ((value.GetType() != typeof(int)) && (value.GetType() != typeof(long))))
                 {
                     return false;
                 }
                 // A QWORD outside the Int32 range makes this throw, which reaches the catch in
                 // Ping and so skips the request.
-                return (Convert.ToInt32(val) == 1);
+                return (Convert.ToInt32(value) == 1);
             }
             catch (Exception exception)
             {

@@ -37,7 +37,7 @@ namespace WelmeTra.Bera.Corruption
             {
                 // Positions already flipped in this message; reset per message so distinct bits
                 // are chosen each time.
-                var intArray = new List<int>();
+                var flippedLocations = new List<int>();
 
                 // Activate the corruption!!!
                 for (int i = 0; i < Math.Min(bitCount, message.Content.Length); i++)
@@ -51,12 +51,12 @@ namespace WelmeTra.Bera.Corruption
                         // retry more often before finding a free position.
                         location = MathHelper.Random.Next(0, message.Content.Length);
                     }
-                    while (intArray.Contains(location));
+                    while (flippedLocations.Contains(location));
 
                     // Each position is flipped at most once, so exactly min(bitCount, length) bits
                     // differ afterwards.
                     message.Content[location] = !message.Content[location];
-                    intArray.Add(location);
+                    flippedLocations.Add(location);
                 }
 
                 // Give message back

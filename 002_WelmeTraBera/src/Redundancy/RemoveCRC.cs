@@ -71,11 +71,11 @@ namespace WelmeTra.Bera.Redundancy
         public RemoveCRC(IMessageSource source, string polynom, string seed)
         {
             BitArray polynomBitArray = BitArrayHelper.ConvertFromString(polynom);
-            BitArray SeedBitArray = BitArrayHelper.ConvertFromString(seed);
+            BitArray seedBitArray = BitArrayHelper.ConvertFromString(seed);
 
             this.Source = source;
 
-            this.CrcLength = SeedBitArray.Length;
+            this.CrcLength = seedBitArray.Length;
         }
 
         #region IMessageSource Members

@@ -61,14 +61,14 @@ namespace WelmeTra.Umbra.Logging
 
                 // EntryAdded is raised while the lock is held, so handlers run under it and delay
                 // other writers until they return.
-                this.OnEventAdded();
+                this.OnEntryAdded();
             }
         }
 
         /// <summary>
         /// Called on event added.
         /// </summary>
-        private void OnEventAdded()
+        private void OnEntryAdded()
         {
             var handler = this.EntryAdded;
             if (handler != null)

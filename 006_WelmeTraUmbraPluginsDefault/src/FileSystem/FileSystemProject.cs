@@ -81,15 +81,15 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
             {
                 // Reads the directory at once; a missing or unreadable path throws out of the
                 // constructor.
-                foreach (var drive in from x in Directory.GetDirectories(this.RootPath)
-                                      select new FolderEntity(x)
-                                      {
-                                          // Still false at this point, since nothing has set it
-                                          // yet during construction.
-                                          ShowFileSize = this.ShowFileSize
-                                      })
+                foreach (var folder in from x in Directory.GetDirectories(this.RootPath)
+                                       select new FolderEntity(x)
+                                       {
+                                           // Still false at this point, since nothing has set it
+                                           // yet during construction.
+                                           ShowFileSize = this.ShowFileSize
+                                       })
                 {
-                    this.Children.Add(drive);
+                    this.Children.Add(folder);
                 }
 
                 // .. and the files of the root path

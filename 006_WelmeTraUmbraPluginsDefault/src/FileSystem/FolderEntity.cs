@@ -90,9 +90,9 @@ namespace WelmeTra.Umbra.Plugins.Default.FileSystem
                             };
 
                 // Add folders and files
-                foreach (var file in folders.Union(files))
+                foreach (var entity in folders.Union(files))
                 {
-                    this.Children.Add(file);
+                    this.Children.Add(entity);
                 }
             }
             catch (Exception error)

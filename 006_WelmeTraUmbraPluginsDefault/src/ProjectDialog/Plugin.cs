@@ -54,9 +54,9 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     }));
                 userInterface.AddUserAction(createProject);
 
-                var openProject = new UserAction("Application_OpenFolderProject");
-                openProject.Title = FileFolderProject;
-                openProject.Action =
+                var openFolderProject = new UserAction("Application_OpenFolderProject");
+                openFolderProject.Title = FileFolderProject;
+                openFolderProject.Action =
                     () =>
                     {
                         var creator = core.GetInstance<IProjectSelection>();
@@ -67,7 +67,7 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     };
                 // Placed between "Application_NewProject" and "Application_Close", so the
                 // new-project entry stays first.
-                openProject.Bindings.Add(
+                openFolderProject.Bindings.Add(
                     new MenuBinding("_Datei").Add(
                     new MenuBindingConstraint()
                     {
@@ -79,11 +79,11 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                         Position = MenuBindingConstraintPosition.BeforeReference,
                         ReferenceIdentifier = "Application_Close"
                     }));
-                userInterface.AddUserAction(openProject);
+                userInterface.AddUserAction(openFolderProject);
 
-                var openProject2 = new UserAction("Application_OpenFileProject");
-                openProject2.Title = FileFileProject;
-                openProject2.Action =
+                var openFileProject = new UserAction("Application_OpenFileProject");
+                openFileProject.Title = FileFileProject;
+                openFileProject.Action =
                     () =>
                     {
                         var creator = core.GetInstance<IProjectSelection>();
@@ -94,14 +94,14 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectDialog
                     };
                 // Placed to the left of the folder entry; that action must have been added first,
                 // which the order of these calls ensures.
-                openProject2.Bindings.Add(
+                openFileProject.Bindings.Add(
                     new MenuBinding("_Datei").Add(
                     new MenuBindingConstraint()
                     {
                         Position = MenuBindingConstraintPosition.BeforeReference,
                         ReferenceIdentifier = "Application_OpenFolderProject"
                     }));
-                userInterface.AddUserAction(openProject2);
+                userInterface.AddUserAction(openFileProject);
             };
         }
     }

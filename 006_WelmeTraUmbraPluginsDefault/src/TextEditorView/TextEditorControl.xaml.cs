@@ -10,7 +10,7 @@ using System.IO;
 namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
 {
     /// <summary>
-    /// Interaction logic for FileEditorControl.xaml
+    /// Interaction logic for TextEditorControl.xaml
     /// </summary>
     public partial class TextEditorControl : UserControl
     {

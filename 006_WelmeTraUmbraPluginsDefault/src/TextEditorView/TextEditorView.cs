@@ -12,7 +12,7 @@ namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
     {
         public const string SaveUserAction = "FileEditorView_Save";
         public const int MaximumFileSize = 1024 * 1024;
-        TextEditorControl fileEditorControl;
+        TextEditorControl textEditorControl;
 
         /// <summary>
         /// Creates an instance of TextEditor view
@@ -28,10 +28,10 @@ namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
         /// </summary>
         public override void FillPanel()
         {
-            this.fileEditorControl = new TextEditorControl();
-            this.fileEditorControl.View = this;
+            this.textEditorControl = new TextEditorControl();
+            this.textEditorControl.View = this;
 
-            this.Panel.Content = this.fileEditorControl;
+            this.Panel.Content = this.textEditorControl;
         }
 
         public override void GetViewUserActions(UserActionCollection collection)
@@ -43,16 +43,16 @@ namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
         {
             // Saving happens only when there are changes and a file is loaded; otherwise the call
             // does nothing.
-            if (this.IsDirty && this.fileEditorControl.IsFileLoaded)
+            if (this.IsDirty && this.textEditorControl.IsFileLoaded)
             {
                 try
                 {
-                    var te = this.Entity as TextContentEntity;
-                    var content = this.fileEditorControl.FileContent.Text;
+                    var textEntity = this.Entity as TextContentEntity;
+                    var content = this.textEditorControl.FileContent.Text;
 
                     // The dirty flag is cleared only after the store succeeds; on an exception the
                     // content stays dirty and the message is shown over the application window.
-                    te.StoreContent(content);
+                    textEntity.StoreContent(content);
 
                     this.IsDirty = false;
                 }
