@@ -66,10 +66,10 @@ namespace Bit_Error_Rate_Analysis
 				// Each share is 100 * count / total rounded to two places, e.g. 3 of 400 gives
 				// 0.75%. A message count of zero gives NaN rather than an exception because of the
 				// double division.
-				this.txtCorruptedPercentage.Text = (Math.Round((100.0 * result.UndetectedCorruption) / (double)result.MessageCount, 2).ToString("f2")) + "%";
-				this.txtInvalidatedPercentage.Text = (Math.Round((100.0 * result.DetectedCorruption) / (double)result.MessageCount, 2).ToString("f2")) + "%";
-				this.txtFalsePositivePercentage.Text = (Math.Round((100.0 * result.FalseCorruption) / (double)result.MessageCount, 2).ToString("f2")) + "%";
-				this.txtValidMessageCountPercentage.Text = (Math.Round((100.0 * result.Valid) / (double)result.MessageCount, 2).ToString("f2")) + "%";
+				this.txtCorruptedPercentage.Text = (Math.Round((100.0 * result.UndetectedCorruption) / result.MessageCount, 2).ToString("f2")) + "%";
+				this.txtInvalidatedPercentage.Text = (Math.Round((100.0 * result.DetectedCorruption) / result.MessageCount, 2).ToString("f2")) + "%";
+				this.txtFalsePositivePercentage.Text = (Math.Round((100.0 * result.FalseCorruption) / result.MessageCount, 2).ToString("f2")) + "%";
+				this.txtValidMessageCountPercentage.Text = (Math.Round((100.0 * result.Valid) / result.MessageCount, 2).ToString("f2")) + "%";
 
 				watch.Stop();
 				// The rounded duration is always shown with two decimals, e.g. 1.50 seconds.

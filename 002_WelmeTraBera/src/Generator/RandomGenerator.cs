@@ -71,13 +71,12 @@ namespace WelmeTra.Bera.Generator
             if (Interlocked.Increment(ref this.messagesRetrieved) <= this.messageCount)
             {
                 // Creates message
-                var messageLength = this.messageLength;
                 // A new object per message, because corruption stages modify Content in place.
                 var message = new Message();
 
                 // Creates random array ... Uses local variable, because
                 // the property of Message could be encapsulated with Bus hierarchy in future!
-                var messageContent = BoolArrayHelper.CreateRandomBitArray(messageLength);
+                var messageContent = BoolArrayHelper.CreateRandomBitArray(this.messageLength);
                 message.Content = messageContent;
                 // A separate copy is kept so later in-place changes to Content do not reach
                 // OriginalContent.

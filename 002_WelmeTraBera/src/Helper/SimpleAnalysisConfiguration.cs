@@ -130,14 +130,11 @@ namespace WelmeTra.Bera.Helper {
             }
 
             if (this.HasMultiBitCount) {
-                int multiBitCount = this.MultiBitCount;
-                generator = new MultipleBitsCorruption(generator, multiBitCount);
+                generator = new MultipleBitsCorruption(generator, this.MultiBitCount);
             }
 
             if (this.HasProbabilityError) {
-                double probabilityValue = this.ProbabilityValue;
-                int probabilityRounds = this.ProbabilityRounds;
-                generator = new ProbabilityCorruption(generator, probabilityRounds, probabilityValue);
+                generator = new ProbabilityCorruption(generator, this.ProbabilityRounds, this.ProbabilityValue);
             }
 
             if (this.HasBurstError) {

@@ -38,8 +38,7 @@ namespace WelmeTra.Bera.Redundancy
             // leading zeros to one bit fewer, so a seed of 0 fits any polynomial.
             var polarray = BoolArrayHelper.ConvertFromInt64(polynom);
             var seedarray = BoolArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(polarray.Length - 1, '0'));
-            var p = new CRC(polarray, seedarray);
-            this.Crc = p;
+            this.Crc = new CRC(polarray, seedarray);
             this.Source = source;
         }
 
@@ -48,8 +47,7 @@ namespace WelmeTra.Bera.Redundancy
         /// </summary>
         public AddCRC(IMessageSource source, bool[] polynom, bool[] seed)
         {
-            var p = new CRC(polynom, seed);
-            this.Crc = p;
+            this.Crc = new CRC(polynom, seed);
             this.Source = source;
         }
 
@@ -60,8 +58,7 @@ namespace WelmeTra.Bera.Redundancy
         {
             var polarray = BoolArrayHelper.ConvertFromString(polynom);
             var seedarray = BoolArrayHelper.ConvertFromString(seed);
-            var result = new CRC(polarray, seedarray);
-            this.Crc = result;
+            this.Crc = new CRC(polarray, seedarray);
             this.Source = source;
         }
 

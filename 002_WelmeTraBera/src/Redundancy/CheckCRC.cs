@@ -35,9 +35,7 @@ namespace WelmeTra.Bera.Redundancy
             // The seed is widened with leading zeros to one bit fewer than the polynomial, as in
             // AddCRC.
             var seedArray = BoolArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(polynomArray.Length - 1, '0'));
-            var crc = new CRC(polynomArray, seedArray);
-
-            this.Crc = crc;
+            this.Crc = new CRC(polynomArray, seedArray);
             this.Source = source;
         }
 
@@ -49,9 +47,7 @@ namespace WelmeTra.Bera.Redundancy
         /// <param name="seed">Seed (Value with zeros until polynom size)</param>
         public CheckCRC(IMessageSource source, bool[] polynom, bool[] seed)
         {
-            var crc = new CRC(polynom, seed);
-
-            this.Crc = crc;
+            this.Crc = new CRC(polynom, seed);
             this.Source = source;
         }
 
@@ -65,9 +61,7 @@ namespace WelmeTra.Bera.Redundancy
         {
             var polynomArray = BoolArrayHelper.ConvertFromString(polynom);
             var seedArray = BoolArrayHelper.ConvertFromString(seed);
-            var crc = new CRC(polynomArray, seedArray);
-
-            this.Crc = crc;
+            this.Crc = new CRC(polynomArray, seedArray);
             this.Source = source;
         }
 

@@ -44,8 +44,8 @@ namespace WelmeTra.Umbra.Gui.UserInterface
             this.userActionStorage = new List<UserActionInfo>();
 
             // Event handlers are wired only after all plugins have loaded, so EntityEvents and the
-            // work place must exist by then; lines 142-150 assume the work place was set by the
-            // window constructor.
+            // work place must exist by then; the focus handler below assumes the work place was set
+            // by the window constructor.
             this.Core.PluginLoadFinished += (x, y) =>
             {
                 var events = core.GetInstance<EntityEvents>();
@@ -418,14 +418,14 @@ namespace WelmeTra.Umbra.Gui.UserInterface
             {
                 // Selecting the project first swaps in its project user actions, so the
                 // ProjectSave action executed below belongs to this project.
-                events.OnProjectSelectionChanged(openedProject.Project, (IEntity)openedProject.Project);
+                events.OnProjectSelectionChanged(openedProject.Project, openedProject.Project);
 
                 if (openedProject.IsDirty)
                 {
                     var result = MessageBox.Show(
                         string.Format(
                             "Sollen die Änderungen im Projekt '{0}' gespeichert werden?",
-                            ((IEntity)openedProject.Project).Title),
+                            openedProject.Project.Title),
                         "Änderungen speichern?",
                         MessageBoxButton.YesNoCancel,
                         MessageBoxImage.Question,

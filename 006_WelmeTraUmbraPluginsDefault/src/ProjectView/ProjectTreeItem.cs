@@ -268,9 +268,8 @@ namespace WelmeTra.Umbra.Plugins.Default.ProjectView
 					// Items are inserted one after another from the starting index, so a batch of
 					// three at index 2 lands at 2, 3 and 4.
 					int index = e.NewStartingIndex;
-					foreach (var p in e.NewItems.Cast<IEntity>())
+					foreach (var entity in e.NewItems.Cast<IEntity>())
 					{
-						var entity = p;
 						var projectOfNewEntity = this.Project;
 						// An opened project carries its own project, so its subtree belongs to
 						// that project rather than to this one.

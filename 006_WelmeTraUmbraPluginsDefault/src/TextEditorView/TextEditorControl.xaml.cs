@@ -63,7 +63,7 @@ namespace WelmeTra.Umbra.Plugins.Default.TextEditorView
 
                 // The limit is 1048576 bytes, which is 1 MB. For a larger file the size panel is
                 // shown and FileSizeInfoText keeps whatever text it already had.
-                if (fileInfo.Length > 1048576)
+                if (fileInfo.Length > TextEditorView.MaximumFileSize)
                 {
                     this.ShowFileInfo();
                     return;
