@@ -57,6 +57,7 @@ namespace WelmeTra.Tests.Bera
 
             Assert.All(chain, x => Assert.False(x.IsInvalid || x.IsCorrupt));
             Assert.Throws<InvalidOperationException>(() => new AddCRC(new RandomGenerator(5, 16), 5, 8));
+            Assert.Throws<InvalidOperationException>(() => new RemoveCRC(new RandomGenerator(5, 16), 74, -1));
         }
 
         public static IEnumerable<object[]> Corruptions()

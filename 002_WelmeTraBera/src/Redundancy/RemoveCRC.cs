@@ -39,11 +39,11 @@ namespace WelmeTra.Bera.Redundancy
             this.Source = source;
 
             var width = BitArrayHelper.ConvertFromInt64(polynom).Length - 1;
-            var seedarray = BitArrayHelper.ConvertFromString(Convert.ToString(seed, 2).PadLeft(width, '0'));
+            var seedarray = BitArrayHelper.ConvertFromInt64(seed);
 
             // The CRC length equals the bit length of the widened seed, so this matches the width
             // AddCRC appended.
-            this.CrcLength = seedarray.Length;
+            this.CrcLength = Math.Max(width, seedarray.Length);
         }
 
         /// <summary>
